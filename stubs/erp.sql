@@ -1,0 +1,11 @@
+-- Stand-in for the ERP's Oracle database: small tables and the routines that the module calls.
+CREATE TABLE empgrupo (cod text PRIMARY KEY, series boolean);
+CREATE TABLE gaart (empgrupo_cod text, cod text, precio numeric, series boolean, PRIMARY KEY (empgrupo_cod, cod));
+-- Discount in percent of a customer (V) or supplier (C).
+CREATE TABLE ggclipr (empgrupo_cod text, tip_vc text, cod numeric, dto numeric, PRIMARY KEY (empgrupo_cod, tip_vc, cod));
+CREATE TABLE gaalm (empgrupo_cod text, gaart_cod text, gaalmnom_cod text, stotal numeric, resto_ord numeric, resto_cte numeric, PRIMARY KEY (empgrupo_cod, gaart_cod, gaalmnom_cod));
+
+INSERT INTO empgrupo VALUES ('01', true), ('02', false);
+INSERT INTO gaart VALUES ('01', 'A1', 10, true), ('01', 'A2', 25.5, false), ('02', 'B1', 4.2, false);
+INSERT INTO ggclipr VALUES ('01', 'V', 100, 10), ('01', 'C', 200, 5), ('02', 'V', 300, 2.5);
+INSERT INTO gaalm VALUES ('01', 'A1', 'AL1', 120, 20, 15), ('01', 'A2', 'AL2', 8, NULL, 2), ('02', 'B1', 'AL1', 50, 0, 0);
