@@ -9,3 +9,11 @@ INSERT INTO empgrupo VALUES ('01', true), ('02', false);
 INSERT INTO gaart VALUES ('01', 'A1', 10, true), ('01', 'A2', 25.5, false), ('02', 'B1', 4.2, false);
 INSERT INTO ggclipr VALUES ('01', 'V', 100, 10), ('01', 'C', 200, 5), ('02', 'V', 300, 2.5);
 INSERT INTO gaalm VALUES ('01', 'A1', 'AL1', 120, 20, 15), ('01', 'A2', 'AL2', 8, NULL, 2), ('02', 'B1', 'AL1', 50, 0, 0);
+
+-- Thirty parameters in the order of the ERP's function; the net price reads the named ones.
+CREATE FUNCTION dame_precio_neto(p_empgrupo_cod text, text, p_tip_vc text, text, numeric, text, text, numeric, numeric, text, numeric, numeric,
+  p_gaart_cod text, numeric, numeric, numeric, text, numeric, text, text, text, p_ggclipr_cod numeric, text, date, text, text, text, numeric, text, text)
+  RETURNS numeric LANGUAGE sql AS $$
+  SELECT round(a.precio * (100 - coalesce(c.dto, 0)) / 100, 4) FROM gaart a
+    LEFT JOIN ggclipr c ON c.empgrupo_cod = a.empgrupo_cod AND c.tip_vc = p_tip_vc AND c.cod = p_ggclipr_cod
+  WHERE a.empgrupo_cod = p_empgrupo_cod AND a.cod = p_gaart_cod $$;

@@ -1,4 +1,9 @@
 using System.Reflection;
+using Dalrazo.Api.Integraciones.ProcesosDalrazo.Repositorios;
+using Dalrazo.Bd.Llamadas;
+using Dalrazo.Bd.Servicios;
+using Microsoft.Extensions.Configuration;
+using Npgsql;
 using Xunit;
 
 namespace Dalrazo.Api.Integraciones.ProcesosDalrazo.Pruebas;
@@ -28,6 +33,25 @@ public class PruebasDelEjemplo
   public void CargaElModuloYResuelveLosRepositorios()
   {
     Assert.StartsWith("precio EMPGRUPO EMP TIP_VC CLIPR ARTICULO CANTIDAD |", Ejecuta("ayuda"));
+  }
+
+  [Theory]
+  [InlineData("9.0000", "precio 01 01 V 100 A1 1")]
+  [InlineData("10.0000", "precio 01 01 V 999 A1 1")]
+  public void PrecioNetoConYSinDescuento(string p_esperado, string p_comando)
+  {
+    Assert.Equal(p_esperado, Ejecuta(p_comando));
+  }
+
+  [Fact]
+  public void PrecioNetoConLaTransaccionTerminadaDaDalrazoException()
+  {
+    var cadena = new ConfigurationBuilder().AddJsonFile("appsettings.json").AddEnvironmentVariables().Build().GetConnectionString("Dalrazo");
+    using var unidad = new UnidadDeTrabajo(new NpgsqlConnection(cadena));
+    unidad.Transaccion.Rollback();
+    var ex = Assert.Throws<DalrazoException>(() => new General(unidad).DamePrecioNeto("01", "01", "V", 100, "A1", 1));
+    Assert.StartsWith("DAME_PRECIO_NETO: ", ex.Message);
+    Assert.NotNull(ex.InnerException);
   }
   #endregion
 }
