@@ -17,3 +17,22 @@ CREATE FUNCTION dame_precio_neto(p_empgrupo_cod text, text, p_tip_vc text, text,
   SELECT round(a.precio * (100 - coalesce(c.dto, 0)) / 100, 4) FROM gaart a
     LEFT JOIN ggclipr c ON c.empgrupo_cod = a.empgrupo_cod AND c.tip_vc = p_tip_vc AND c.cod = p_ggclipr_cod
   WHERE a.empgrupo_cod = p_empgrupo_cod AND a.cod = p_gaart_cod $$;
+
+CREATE SCHEMA cs_integ_api_pkg;
+CREATE PROCEDURE cs_integ_api_pkg.dame_gaart(p_empgrupo_cod text, p_gaart_cod text, p_gaalmnom_cod text,
+  OUT p_stotal numeric, OUT p_resto_ord numeric, OUT p_resto_cte numeric) LANGUAGE sql AS $$
+  SELECT s.stotal, s.resto_ord, s.resto_cte FROM (SELECT) x
+    LEFT JOIN gaalm s ON s.empgrupo_cod = p_empgrupo_cod AND s.gaart_cod = p_gaart_cod AND s.gaalmnom_cod = p_gaalmnom_cod $$;
+
+-- 0 with series, 1 without, 2 item unknown in the group (or, given a warehouse, no row there); NULL for an unknown group.
+CREATE SCHEMA cs_integ_api_verif_pkg;
+CREATE PROCEDURE cs_integ_api_verif_pkg.verif_empgrupo(p_empgrupo_cod text, OUT p_verif numeric) LANGUAGE sql AS $$
+  SELECT (SELECT CASE WHEN series THEN 0 ELSE 1 END FROM empgrupo WHERE cod = p_empgrupo_cod) $$;
+CREATE FUNCTION cs_integ_api_verif_pkg.verif(p_empgrupo_cod text, p_gaart_cod text, p_gaalmnom_cod text) RETURNS numeric LANGUAGE sql AS $$
+  SELECT (SELECT coalesce((SELECT CASE WHEN a.series THEN 0 ELSE 1 END FROM gaart a WHERE a.empgrupo_cod = p_empgrupo_cod AND a.cod = p_gaart_cod
+    AND (p_gaalmnom_cod IS NULL OR EXISTS (SELECT FROM gaalm s WHERE s.empgrupo_cod = p_empgrupo_cod AND s.gaart_cod = p_gaart_cod AND s.gaalmnom_cod = p_gaalmnom_cod))), 2)
+  FROM empgrupo WHERE cod = p_empgrupo_cod) $$;
+CREATE PROCEDURE cs_integ_api_verif_pkg.verif_gaart(p_empgrupo_cod text, p_gaart_cod text, OUT p_verif numeric) LANGUAGE sql AS $$
+  SELECT cs_integ_api_verif_pkg.verif(p_empgrupo_cod, p_gaart_cod, NULL) $$;
+CREATE PROCEDURE cs_integ_api_verif_pkg.verif_gaalm(p_empgrupo_cod text, p_gaart_cod text, p_gaalmnom_cod text, OUT p_verif numeric) LANGUAGE sql AS $$
+  SELECT cs_integ_api_verif_pkg.verif(p_empgrupo_cod, p_gaart_cod, p_gaalmnom_cod) $$;

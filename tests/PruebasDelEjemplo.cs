@@ -53,5 +53,26 @@ public class PruebasDelEjemplo
     Assert.StartsWith("DAME_PRECIO_NETO: ", ex.Message);
     Assert.NotNull(ex.InnerException);
   }
+
+  [Theory]
+  [InlineData("Existencias { Stotal = 120, RestoOrd = 20, RestoCte = 15 }", "existencias 01 A1 AL1")]
+  [InlineData("InvalidOperationException", "existencias 01 A1 AL2")]
+  public void Existencias(string p_esperado, string p_comando)
+  {
+    Assert.Equal(p_esperado, Ejecuta(p_comando));
+  }
+
+  [Theory]
+  [InlineData("CorrectaConSeries", "empresa 01")]
+  [InlineData("Correcta", "empresa 02")]
+  [InlineData("NotSupportedException", "empresa 99")]
+  [InlineData("Correcta", "articulo 01 A2")]
+  [InlineData("ArticuloNoValido", "articulo 01 B1")]
+  [InlineData("CorrectaConSeries", "almacen 01 A1 AL1")]
+  [InlineData("AlmacenNoValido", "almacen 01 A1 AL2")]
+  public void Verificaciones(string p_esperado, string p_comando)
+  {
+    Assert.Equal(p_esperado, Ejecuta(p_comando));
+  }
   #endregion
 }
