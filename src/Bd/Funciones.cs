@@ -84,13 +84,13 @@ public static class Funciones
   {
     // The call is bound to the transaction's connection, so the transaction must still have an
     // open connection.
-    var d = p_transaccion.Connection;
+    var conexion = p_transaccion.Connection;
     __DAME_PRECIO_NETO_VVVVNVVNNVNNVNNNVNVVVNVDVVVNVV funcion;
     try
     {
       // Errors while building the call are wrapped in DalrazoException with the function name,
       // keeping the original as inner exception.
-      funcion = Funcion.Crear<__DAME_PRECIO_NETO_VVVVNVVNNVNNVNNNVNVVVNVDVVVNVV>(d, _p_config);
+      funcion = Funcion.Crear<__DAME_PRECIO_NETO_VVVVNVVNNVNNVNNNVNVVVNVDVVVNVV>(conexion, _p_config);
     }
     catch (Exception ex)
     {
