@@ -9,7 +9,7 @@ namespace Dalrazo.Api.Integraciones.ProcesosDalrazo;
 /// </summary>
 public class Modulo : IModulo
 {
-  #region *** METODOS IModuloDeInyeccion ***
+  #region *** METODOS IModulo ***
   public void ConfiguraAplicacion(ProveedorDeOpcionesDeConfiguracion p_opciones, IHostEnvironment p_entorno) 
   { }
   public void ConfiguraServicios(ProveedorDeOpcionesDeInyeccion p_opciones, IConfiguration p_configuracion, string p_entorno)
